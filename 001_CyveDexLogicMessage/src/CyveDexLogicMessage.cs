@@ -681,11 +681,11 @@ namespace CyveDex.Logic.Message
 			{
 				if(playing == false)
 				{	// Stopped Playing
-					// With Repeat on, the sound replays while on is true, and once on is false the
-					// loop ends after the current play.
+					// With Repeat on, the sound replays while on is true and not muted, and once on
+					// is false or Mute stops it the loop ends.
 					if(repeat)
 					{	// Should repeat, even a repeat signal that has since gone off
-						if(on)
+						if(on && !mute)
 						{
 							doPlay = true;
 						}
@@ -778,6 +778,7 @@ namespace CyveDex.Logic.Message
 		 	 remove{playingChangedHandler -= value;}}
 
 			AxMediaPlayer.AxMediaPlayer	player;
+			bool reportingFailure;	// A failed play is being reported to Sound
 
 			public SoundModule()
 			{
@@ -831,9 +832,14 @@ namespace CyveDex.Logic.Message
 					catch(Exception ex) // This is due to corrupt file
 					{	// Note: We need to generate an event to allow the app to display a message but always stop play
 						System.Diagnostics.Trace.WriteLine(ex.Message, "Play Sound exception");
-						// Raising "not playing" lets Sound clear its playing flag, but with Repeat
-						// on this can call Play again straight away.
-						playingChangedHandler(false);
+						// Raising "not playing" lets Sound clear its playing flag. With Repeat on
+						// that calls Play again straight away, whose failure is not raised again.
+						if(!reportingFailure)
+						{
+							reportingFailure = true;
+							playingChangedHandler(false);
+							reportingFailure = false;
+						}
 					}
 				}
 				//else file is unassigned
