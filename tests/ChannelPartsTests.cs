@@ -32,6 +32,7 @@ namespace CyveDex.Logic.Message.Tests
 			messages.Value = new CyveDex.Values.Double(42);
 			configuration.Disconnect();
 			messages.Value = new Message("Too Cold", "Temp", 2);
+			File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 
 			Assert.Equal(new[] { hot.ToString("yyyy-MM-dd", CultureInfo.CurrentCulture), "42" }, File.ReadAllLines(file));
 			File.Delete(file);

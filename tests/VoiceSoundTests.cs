@@ -80,6 +80,19 @@ namespace CyveDex.Logic.Message.Tests
 		}
 
 		[Fact]
+		public void MuteStopsThePlayAndDropsQueuedPlays()
+		{
+			messages.Value = new Message("Too Cold", "Temp", 1);
+			Assert.True(Ui.PumpUntil(() => Plays == 1));
+			messages.Value = new Message("Too Cold", "Temp", 1);
+			messages.Value = new Message("Too Cold", "Temp", 1);
+
+			sound.Mute = true;
+			Ui.Pump(600);
+			Assert.Equal(1, Plays);
+		}
+
+		[Fact]
 		public void RepeatReplaysWhileOnUntilMuted()
 		{
 			sound.Repeat = true;
