@@ -181,6 +181,9 @@ namespace CyveDex.Controls
 
 		private int Length { get { return (orientation == Orientation.Horizontal ? Width : Height) - 2 * Edge; } }
 
+		/// <summary>Where the scale line runs, across the slider.</summary>
+		private int Middle { get { return (orientation == Orientation.Horizontal ? Height : Width) / 2; } }
+
 		private int ToPixel(double value)
 		{
 			double fraction = (value - scale.Minimum) / (scale.Maximum - scale.Minimum);
@@ -206,7 +209,7 @@ namespace CyveDex.Controls
 		protected override void Repaint(bool FullRedraw, Graphics g)
 		{
 			base.Repaint(FullRedraw, g);
-			int middle = (orientation == Orientation.Horizontal ? Height : Width) / 2;
+			int middle = Middle;
 			if (scale.AutoAdjust)
 				foreach (SliderNeedle needle in needles)
 				{
@@ -244,7 +247,7 @@ namespace CyveDex.Controls
 			base.OnMouseDown(e);
 			foreach (SliderNeedle needle in needles)
 			{
-				Point tip = At(ToPixel(needle.Number(scale.Minimum)), (orientation == Orientation.Horizontal ? Height : Width) / 2);
+				Point tip = At(ToPixel(needle.Number(scale.Minimum)), Middle);
 				if (needle.Style == SliderNeedleStyles.Pointer && Math.Abs(tip.X - e.X) <= 8 && Math.Abs(tip.Y - e.Y) <= 14)
 				{
 					dragged = needle;
