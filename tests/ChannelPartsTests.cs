@@ -93,6 +93,11 @@ namespace CyveDex.Logic.Message.Tests
 			log.FilePath = "MessageLog.txt";
 			Event fanEvent = new Event();
 			fanEvent.Source = "FanOn";
+			fanEvent.Destination = "MsgServer";
+			fanEvent.SourceText = "Fan";
+			fanEvent.Priority = 2;
+			fanEvent.Text = "Fan on";
+			fanEvent.ReturnText = "Fan off";
 			BinaryFormatter formatter = new BinaryFormatter();
 			MemoryStream stream = new MemoryStream();
 
@@ -103,6 +108,8 @@ namespace CyveDex.Logic.Message.Tests
 			Event readEvent = (Event)formatter.Deserialize(stream);
 
 			Assert.Equal(new[] { "TextLogMsgServer", "MessageLog.txt", "FanOn" }, new[] { readLog.Source, readLog.FilePath, readEvent.Source });
+			Assert.Equal(new object[] { "MsgServer", "Fan", 2, "Fan on", "Fan off" },
+				new object[] { readEvent.Destination, readEvent.SourceText, readEvent.Priority, readEvent.Text, readEvent.ReturnText });
 		}
 	}
 }

@@ -46,6 +46,8 @@ namespace CyveDex.Logic.Message.Tests
 		public void MessageOnSourceChannelBecomesTopRowInPriorityColours()
 		{
 			Message hot = new Message("Too Hot", "Temp", 2);
+			Display unshown = new Display();
+			unshown.SourceChannel = messages;
 			Send(new Message("Slow", "Fan", 1), 1);
 			Send(hot, 2);
 
@@ -53,6 +55,11 @@ namespace CyveDex.Logic.Message.Tests
 			Assert.Equal(Color.Red, list.Items[0].BackColor);
 			Assert.Equal(Color.White, list.Items[0].ForeColor);
 			Assert.Equal("Slow", Row(1)[4]);
+			Assert.Same(hot, display.Value);
+			Assert.Equal(2, ((ListView)unshown.Controls[0]).Items.Count);
+
+			form.Dispose();
+			messages.Value = new Message("After close", "Temp", 2);
 			Assert.Same(hot, display.Value);
 		}
 

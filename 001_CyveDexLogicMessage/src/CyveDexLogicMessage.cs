@@ -424,6 +424,19 @@ namespace CyveDex.Logic.Message
 			srcHdlr = new ValueChangedEventHandler(OnSourceChanged);
 		}
 
+		/// <summary>
+		/// Unhooks the source channel and disposes the hidden player.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				SourceChannel = null;
+				module.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		#region Component Designer generated code
 		private void InitializeComponent()
 		{
@@ -854,14 +867,14 @@ namespace CyveDex.Logic.Message
 
 	/// <summary>
 	/// Represents the data logger, writes all changed values of the source channel into a txt file
-	/// "file_path" is file path. Define Time Format as "yyyy/MM/dd hh:mm:ss fff" in default.
+	/// "file_path" is file path. Define Time Format as "yyyy/MM/dd HH:mm:ss fff" in default.
 	/// </summary>
 	[Serializable]	// Required by .NET serialization
 	public class TextLog : CyveDex.Channels.Channel, ISerializable
 	{
 		string source = "";
 		string file_path = "";
-		string format = "yyyy/MM/dd hh:mm:ss fff";
+		string format = "yyyy/MM/dd HH:mm:ss fff";
 
 		// Objects
 		IChannel		source_object = null;
@@ -886,14 +899,12 @@ namespace CyveDex.Logic.Message
         {
             this.GetObjectData(info, context);
         }
-        /// <summary>
-        /// Format is not saved, so after deserialisation it falls back to its initial value.
-        /// </summary>
         protected new void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
             info.AddValue("Source", source);
             info.AddValue("FilePath", file_path);
+            info.AddValue("Format", format);
         }
 
         protected TextLog(SerializationInfo info, StreamingContext context)
@@ -902,12 +913,13 @@ namespace CyveDex.Logic.Message
             source_value_changed_handler = new ValueChangedEventHandler(Source_OnValueChanged);
             // Specify Time Format 
             dateInfo = (DateTimeFormatInfo)DateTimeFormatInfo.CurrentInfo.Clone();
-            // Both names are read in one try block, so if "Source" is missing, FilePath is not
-            // read either and a message box is shown.
+            // The names are read in one try block, so if "Source" is missing, FilePath and Format
+            // are not read either and a message box is shown.
             try
             {
                 source = info.GetString("Source");
                 file_path = info.GetString("FilePath");
+                format = info.GetString("Format");
             }
             catch (SerializationException)
             {
@@ -950,12 +962,13 @@ namespace CyveDex.Logic.Message
                 source_object = null;
             }
 
-            // Disconnect does not take the lock, so a write running in the Value setter may use
-            // the stream while it is being closed.
-            if (stream != null)
+            lock (this)	// Prevent clash with a write in the Value setter
             {
-                stream.Close();
-                stream = null;
+                if (stream != null)
+                {
+                    stream.Close();
+                    stream = null;
+                }
             }
         }
         #endregion
@@ -1055,14 +1068,16 @@ namespace CyveDex.Logic.Message
         {
             this.GetObjectData(info, context);
         }
-        /// <summary>
-        /// Only Source is saved, so Destination, SourceText, Priority, Level, Text and ReturnText
-        /// keep their initial values after deserialisation.
-        /// </summary>
         protected new void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
             info.AddValue("Source", source);
+            info.AddValue("Destination", destination);
+            info.AddValue("SourceText", source_text);
+            info.AddValue("Priority", priority);
+            info.AddValue("Level", level);
+            info.AddValue("Text", text);
+            info.AddValue("ReturnText", returnText);
         }
 
         protected Threshold(SerializationInfo info, StreamingContext context)
@@ -1085,6 +1100,12 @@ namespace CyveDex.Logic.Message
             try
             {
                 source = info.GetString("Source");
+                destination = info.GetString("Destination");
+                source_text = info.GetString("SourceText");
+                priority = info.GetInt32("Priority");
+                level = (Value)info.GetValue("Level", typeof(Value));
+                text = info.GetString("Text");
+                returnText = info.GetString("ReturnText");
             }
             catch (SerializationException)
             {

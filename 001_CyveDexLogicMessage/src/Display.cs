@@ -73,8 +73,6 @@ namespace CyveDex.Logic.Message
             sourceChannel = null;
             source = "";
             value = null;
-            // Starts at 100, while the MaximumMessages attribute declares a default of 1000, so
-            // the designer will serialize the value 100.
             maxMessages = 100;
             gridlines = true;
             headings = true;
@@ -118,6 +116,7 @@ namespace CyveDex.Logic.Message
         {
             if (disposing)
             {
+                SourceChannel = null;	// Unhook the source channel's events
                 if (components != null)
                 {
                     components.Dispose();
@@ -237,16 +236,23 @@ namespace CyveDex.Logic.Message
                             item.SubItems.AddRange(new string[] { value.Timestamp.ToLongTimeString(), value.Source, Text, value.Text });
 
                             InsertItemHandler handler = new InsertItemHandler(InsertItem);
-                            // BeginInvoke needs the control's window handle to exist; rows are
-                            // inserted on the UI thread some time after this setter returns.
-                            BeginInvoke(handler, new object[] { item });
+                            // Once a window handle exists to marshal to, rows are inserted on the
+                            // UI thread some time after this setter returns; before that, at once.
+                            bool queue = IsHandleCreated || InvokeRequired;
+                            if (queue)
+                                BeginInvoke(handler, new object[] { item });
+                            else
+                                handler(item);
                             if (demoMode)
                             {
                                 demoMsgCount++;
                                 if (demoMsgCount >= 10)
                                 {
                                     handler = new InsertItemHandler(InsertItem);
-                                    BeginInvoke(handler, new object[] { demoItem.Clone() });
+                                    if (queue)
+                                        BeginInvoke(handler, new object[] { demoItem.Clone() });
+                                    else
+                                        handler((ListViewItem)demoItem.Clone());
                                     demoMsgCount = 0;
                                 }
                             }
@@ -335,7 +341,7 @@ namespace CyveDex.Logic.Message
         [
         Category("Display"),
         Description("Maximum number of messages held in the list before old ones are replaced"),
-        DefaultValue(1000)
+        DefaultValue(100)
         ]
         public int MaximumMessages
         {
@@ -746,7 +752,8 @@ namespace CyveDex.Logic.Message
         private void SetListViewRegion()
         {
             // A rectangle needs no clipping region; other shapes clip the ListView so that it does
-            // not paint outside the control's outline.
+            // not paint outside the control's outline. The replaced region is disposed.
+            Region oldRegion = listView.Region;
             if (shape == Shapes.Rect)
                 listView.Region = null;
             else
@@ -757,6 +764,8 @@ namespace CyveDex.Logic.Message
                 // Region copies the path data, so the path can be disposed here.
                 path.Dispose();
             }
+            if (oldRegion != null)
+                oldRegion.Dispose();
         }
         /// <summary>
         /// Set the format from the source object

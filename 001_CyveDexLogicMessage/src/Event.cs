@@ -42,9 +42,12 @@ namespace CyveDex.Logic.Message
 		protected void GetObjectData( SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
-			// Only Source is written here; destination, texts and priority are not part of this
-			// serialized data.
 			info.AddValue("Source", source);
+			info.AddValue("Destination", destination);
+			info.AddValue("SourceText", source_text);
+			info.AddValue("Priority", priority);
+			info.AddValue("Text", text);
+			info.AddValue("ReturnText", returnText);
 		}
 
 		protected  Event( SerializationInfo info, StreamingContext context)
@@ -54,11 +57,16 @@ namespace CyveDex.Logic.Message
 			try
 			{
 				source = info.GetString("Source");
+				destination = info.GetString("Destination");
+				source_text = info.GetString("SourceText");
+				priority = info.GetInt32("Priority");
+				text = info.GetString("Text");
+				returnText = info.GetString("ReturnText");
 			}
 			catch (SerializationException)
 			{
-				// A missing Source entry leaves source as "", with a message box shown instead of
-				// the load failing.
+				// A missing entry leaves it and the ones after it at their initial values, with a
+				// message box shown instead of the load failing.
 				MessageBox.Show("Configuration is missing a property for " + GetType().ToString());
 			}
 		}

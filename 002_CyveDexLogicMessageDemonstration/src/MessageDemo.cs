@@ -256,7 +256,7 @@ namespace CyveDex.Logic.Message.Demonstration
 			// Destination text log object
 			TextLog messageTextLog			= new TextLog();
 			// The format string is passed to TextLog unchanged, as a DateTime format.
-			messageTextLog.Format			= "dd/MM/yyyy hh:mm:ss";
+			messageTextLog.Format			= "dd/MM/yyyy HH:mm:ss";
 			configuration.Children.Add("MessageTextLog", (CyveDex.Object) messageTextLog);
 			messageTextLog.FilePath				= Application.StartupPath + FILE_MESSAGE_TEXT;
 			messageTextLog.Source				= "TextLogMsgServer";
@@ -269,7 +269,7 @@ namespace CyveDex.Logic.Message.Demonstration
 			tempRecorder.Source				= "TextLogTemperature";
 			TextLog rawTextLog			= new TextLog();
 			configuration.Children.Add("RawTextLog", (CyveDex.Object) rawTextLog);
-			rawTextLog.Format			= "dd/MM/yyyy hh:mm:ss";
+			rawTextLog.Format			= "dd/MM/yyyy HH:mm:ss";
 			rawTextLog.FilePath				= Application.StartupPath + FILE_RAW_TEXT;
 			rawTextLog.Source				= "RawTextLogRecorder";
 
