@@ -20,6 +20,7 @@ namespace CyveDex.Logic.Message.Tests
 				messages.Value = new Message("Slow", "Fan", 1);
 				messages.Value = new Message("Decelerating", "Fan", 2);
 				messages.Value = new CyveDex.Values.Double(42);
+				messages.Value = null;
 				voice.VoiceName = "Microsoft Mary";
 				voice.VoiceName = "Nobody";
 				messages.Value = new Message("Too Fast", "Fan", 1);

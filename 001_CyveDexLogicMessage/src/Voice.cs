@@ -135,10 +135,10 @@ namespace CyveDex.Logic.Message
 							if (Priority.IsInRange(m.Priority, range))
 								voice.Speak(m.Text, (SpeechLib.SpeechVoiceSpeakFlags)SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
 						}
-						else
+						else if (this.value != null)
 						{
 							// The async flag lets the setter return at once; later values queue
-							// behind the current speech.
+							// behind the current speech. A cleared (null) value is not spoken.
 							voice.Speak(this.value.ToString(), (SpeechLib.SpeechVoiceSpeakFlags)SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
 						}
 					}
