@@ -133,13 +133,13 @@ namespace CyveDex.Logic.Message
 							// Only messages whose priority falls within Range are spoken;
 							// non-Message values skip this filter.
 							if (Priority.IsInRange(m.Priority, range))
-								voice.Speak(m.Text, (SpeechLib.SpeechVoiceSpeakFlags)SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
+								voice.Speak(m.Text, SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
 						}
 						else if (this.value != null)
 						{
 							// The async flag lets the setter return at once; later values queue
 							// behind the current speech. A cleared (null) value is not spoken.
-							voice.Speak(this.value.ToString(), (SpeechLib.SpeechVoiceSpeakFlags)SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
+							voice.Speak(this.value.ToString(), SpeechLib.SpeechVoiceSpeakFlags.SVSFlagsAsync);
 						}
 					}
 					// Raised for every changed value, even when muted or filtered out by Range.
@@ -227,13 +227,13 @@ namespace CyveDex.Logic.Message
 				// event is raised.
 				if ( voice != null && voice.Voice.GetDescription(0) != value )
 				{
-					SpeechLib.ISpeechObjectTokens ot = voice.GetVoices("","");
+					SpeechLib.ISpeechObjectTokens tokens = voice.GetVoices("","");
 					
-					foreach (SpeechLib.ISpeechObjectToken t in ot)
+					foreach (SpeechLib.ISpeechObjectToken token in tokens)
 					{
-						if (t.GetDescription(0).Equals(value))
+						if (token.GetDescription(0).Equals(value))
 						{
-							voice.Voice = t as SpeechLib.SpObjectToken;
+							voice.Voice = token as SpeechLib.SpObjectToken;
 							OnPropertyChanged("VoiceName");
 							break;
 						}
@@ -263,7 +263,7 @@ namespace CyveDex.Logic.Message
 					// In SAPI, speaking null text with the purge flag stops the current utterance
 					// and drops anything queued.
 					if (mute == true && voice != null)
-						voice.Speak(null, (SpeechLib.SpeechVoiceSpeakFlags)SpeechLib.SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak);
+						voice.Speak(null, SpeechLib.SpeechVoiceSpeakFlags.SVSFPurgeBeforeSpeak);
 
 					//	Do the OnPropertyChanged.
 					OnPropertyChanged("Mute");
