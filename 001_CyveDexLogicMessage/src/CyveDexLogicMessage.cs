@@ -664,9 +664,8 @@ namespace CyveDex.Logic.Message
 		{	// Determine if the object's value should be considered to be on
 			if(this.value is Logic.Message.Message)
 			{
-				// The cast to long matches IsInRange. Messages outside Range count as off even if
-				// other code would treat them as true.
-				return Priority.IsInRange((long)((Logic.Message.Message)this.value).Priority, range);
+				// Messages outside Range count as off even if other code would treat them as true.
+				return Priority.IsInRange(((Logic.Message.Message)this.value).Priority, range);
 			}
 			else
 			{
@@ -1158,11 +1157,9 @@ namespace CyveDex.Logic.Message
 		{
 			lock(this)	// Prevent clash when value is set
 			{
-				int compare = 0;
-				
 				// Level can be null when it has not been set, and the result then depends on how
 				// Value.CompareTo handles null.
-				compare =  newVal.CompareTo(level);
+				int compare = newVal.CompareTo(level);
 				
                 if (state == states.over)
 				{

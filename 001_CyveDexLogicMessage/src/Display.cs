@@ -216,14 +216,14 @@ namespace CyveDex.Logic.Message
                     bool success = false;
                     if (value != null)
                     {
-                        string Text;
+                        string priorityText;
                         Color backColor, textColor;
 
                         // A message is dropped, and Value keeps its previous message, when its
                         // source is filtered out or no priority range covers its priority.
                         if (SourceIsValid(value.Source) &&
                             priorities != null && priorities.Count > 0 &&
-                            priorities.GetPriorityInfo(value.Priority, out backColor, out textColor, out Text))
+                            priorities.GetPriorityInfo(value.Priority, out backColor, out textColor, out priorityText))
                         {
                             ListViewItem item = new ListViewItem(value.Timestamp.ToShortDateString());
                             if (backColor != Color.Empty)
@@ -233,7 +233,7 @@ namespace CyveDex.Logic.Message
                             // The raw priority is kept so that UpdateListItems can look up the
                             // colours and text again after the Priorities collection changes.
                             item.Tag = value.Priority;
-                            item.SubItems.AddRange(new string[] { value.Timestamp.ToLongTimeString(), value.Source, Text, value.Text });
+                            item.SubItems.AddRange(new string[] { value.Timestamp.ToLongTimeString(), value.Source, priorityText, value.Text });
 
                             InsertItemHandler handler = new InsertItemHandler(InsertItem);
                             // Once a window handle exists to marshal to, rows are inserted on the
@@ -248,7 +248,6 @@ namespace CyveDex.Logic.Message
                                 demoMsgCount++;
                                 if (demoMsgCount >= 10)
                                 {
-                                    handler = new InsertItemHandler(InsertItem);
                                     if (queue)
                                         BeginInvoke(handler, new object[] { demoItem.Clone() });
                                     else
@@ -729,19 +728,19 @@ namespace CyveDex.Logic.Message
             foreach (ListViewItem item in listView.Items)
             {
                 Color backColor, textColor;
-                string Text;
+                string priorityText;
                 // The Tag holds the int priority stored by the Value setter; a row without a Tag
                 // converts to 0.
-                long Priority = Convert.ToInt32(item.Tag);
+                long priority = Convert.ToInt32(item.Tag);
 
-                priorities.GetPriorityInfo(Priority, out backColor, out textColor, out Text);
+                priorities.GetPriorityInfo(priority, out backColor, out textColor, out priorityText);
                 if (backColor != Color.Empty)
                     item.BackColor = backColor;
                 if (textColor != Color.Empty)
                     item.ForeColor = textColor;
                 // Sub-item 3 is the Priority column; if no range matches, it shows the number
                 // itself.
-                item.SubItems[3].Text = Text;
+                item.SubItems[3].Text = priorityText;
             }
             listView.EndUpdate();
         }
