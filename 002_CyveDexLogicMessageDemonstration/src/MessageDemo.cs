@@ -141,16 +141,16 @@ namespace CyveDex.Logic.Message.Demonstration
 			// Each child is registered under a name. Thresholds, recorders, text logs and
 			// setManualInput all look children up by these exact strings, so a rename must be made
 			// everywhere.
-			configuration.Children.Add("MsgServer", (CyveDex.Object) msgServerChannel);
+			configuration.Children.Add("MsgServer", msgServerChannel);
 			msgDisplay.SourceChannel		= msgServerChannel;
 
 			Variable tempVariable			= new Variable();
-			configuration.Children.Add("Temperature", (CyveDex.Object) tempVariable);
+			configuration.Children.Add("Temperature", tempVariable);
 			sliderDisplay.Needles[0].DestinationChannel		= tempVariable;
 
 			// Automatic input temperature
 			SineWave autoTemp				= new SineWave();
-			configuration.Children.Add("AutoTemp", (CyveDex.Object) autoTemp);
+			configuration.Children.Add("AutoTemp", autoTemp);
 			// The wave runs between 28 and 72, just past the outer levels of 30 and 70, so every
 			// threshold is crossed in each period.
 			autoTemp.Maximum				= 72;
@@ -165,12 +165,12 @@ namespace CyveDex.Logic.Message.Demonstration
 			createThreshold(configuration, "TempHighHigh" , "Temperature", "Temp", false , "Too Hot"	, 70, "MsgServer", 2);
 
 			Variable fanSpeedVariable		= new Variable();
-			configuration.Children.Add("FanSpeed", (CyveDex.Object) fanSpeedVariable);
+			configuration.Children.Add("FanSpeed", fanSpeedVariable);
 			sliderDisplay.Needles[1].DestinationChannel		= fanSpeedVariable;
 
 			// Automatic fan speed
 			SineWave autoFanSpeed			= new SineWave();
-			configuration.Children.Add("AutoFanSpeed", (CyveDex.Object) autoFanSpeed);
+			configuration.Children.Add("AutoFanSpeed", autoFanSpeed);
 			autoFanSpeed.Maximum			= 72;
 			autoFanSpeed.Minimum			= 28;
 			autoFanSpeed.Period				= 10;
@@ -186,11 +186,11 @@ namespace CyveDex.Logic.Message.Demonstration
 
 			// Thresholds page
 			CyveDex.Channels.Channel msgServerThresholdsChannel	= new CyveDex.Channels.Channel();
-			configuration.Children.Add("MsgServerThresholds", (CyveDex.Object) msgServerThresholdsChannel);
+			configuration.Children.Add("MsgServerThresholds", msgServerThresholdsChannel);
 			msgDisplayThresholds.SourceChannel = msgServerThresholdsChannel;
 
 			Variable fanSpeedVariableThresholds = new Variable();
-			configuration.Children.Add("ThresholdsFanSpeed", (CyveDex.Object) fanSpeedVariableThresholds);
+			configuration.Children.Add("ThresholdsFanSpeed", fanSpeedVariableThresholds);
 			sliderThresholdFanSpeed.Needle.DestinationChannel  = fanSpeedVariableThresholds;
 
 			createThreshold(configuration, "FanLowLowThresholds" , "ThresholdsFanSpeed", "Fan", true  , "Slow"			, 30, "MsgServerThresholds", 1);
@@ -200,40 +200,40 @@ namespace CyveDex.Logic.Message.Demonstration
 
 			// Recorder page
 			CyveDex.Channels.Channel msgServerRecorderChannel	= new CyveDex.Channels.Channel();
-			configuration.Children.Add("MsgServerRecorder", (CyveDex.Object) msgServerRecorderChannel);
+			configuration.Children.Add("MsgServerRecorder", msgServerRecorderChannel);
 			msgDisplayRecorder.SourceChannel = msgServerRecorderChannel;
 
 			CyveDex.Logic.Channels.BooleanVariable fanOnVariable	= new CyveDex.Logic.Channels.BooleanVariable();
-			configuration.Children.Add("FanOn", (CyveDex.Object) fanOnVariable);
-			Recorder fanOnRecord			= new Recorder();
-			configuration.Children.Add("FanOnRecorder", (CyveDex.Object) fanOnRecord);
-			fanOnRecord.SourceText			= "Fan";
-			fanOnRecord.Source				= "FanOn";
-			fanOnRecord.Destination			= "MsgServerRecorder";
+			configuration.Children.Add("FanOn", fanOnVariable);
+			Recorder switchRecorder			= new Recorder();
+			configuration.Children.Add("FanOnRecorder", switchRecorder);
+			switchRecorder.SourceText			= "Fan";
+			switchRecorder.Source				= "FanOn";
+			switchRecorder.Destination			= "MsgServerRecorder";
 
 			CyveDex.Logic.Channels.BooleanVariable engineOnVariable	= new CyveDex.Logic.Channels.BooleanVariable();
-			configuration.Children.Add("EngineOn", (CyveDex.Object) engineOnVariable);
+			configuration.Children.Add("EngineOn", engineOnVariable);
 			// The local variable is reused for each recorder. Each instance is already held by the
 			// configuration, so reassigning it does not lose the earlier recorder.
-			fanOnRecord			= new Recorder();
-			configuration.Children.Add("EngineOnRecorder", (CyveDex.Object) fanOnRecord);
-			fanOnRecord.SourceText			= "Engine";
-			fanOnRecord.Source				= "EngineOn";
-			fanOnRecord.Destination			= "MsgServerRecorder";
+			switchRecorder			= new Recorder();
+			configuration.Children.Add("EngineOnRecorder", switchRecorder);
+			switchRecorder.SourceText			= "Engine";
+			switchRecorder.Source				= "EngineOn";
+			switchRecorder.Destination			= "MsgServerRecorder";
 
 			CyveDex.Logic.Channels.BooleanVariable waterOnVariable			= new CyveDex.Logic.Channels.BooleanVariable();
-			configuration.Children.Add("WaterOn", (CyveDex.Object) waterOnVariable);
-			fanOnRecord			= new Recorder();
-			configuration.Children.Add("WaterOnRecorder", (CyveDex.Object) fanOnRecord);
-			fanOnRecord.SourceText			= "Water";
-			fanOnRecord.Source				= "WaterOn";
-			fanOnRecord.Destination			= "MsgServerRecorder";
+			configuration.Children.Add("WaterOn", waterOnVariable);
+			switchRecorder			= new Recorder();
+			configuration.Children.Add("WaterOnRecorder", switchRecorder);
+			switchRecorder.SourceText			= "Water";
+			switchRecorder.Source				= "WaterOn";
+			switchRecorder.Destination			= "MsgServerRecorder";
 
 			Variable setPointVariable						= new Variable();
-			configuration.Children.Add("FanSpeedSetpoint", (CyveDex.Object) setPointVariable);
+			configuration.Children.Add("FanSpeedSetpoint", setPointVariable);
 			sliderRecorder.Needle.DestinationChannel  = setPointVariable;
 			Recorder fanSpeedSetpointRecord					= new Recorder();
-			configuration.Children.Add("FanSpeedSetpointRecorder", (CyveDex.Object) fanSpeedSetpointRecord);
+			configuration.Children.Add("FanSpeedSetpointRecorder", fanSpeedSetpointRecord);
 			fanSpeedSetpointRecord.SourceText		= "Setpoint";
 			fanSpeedSetpointRecord.Source			= "FanSpeedSetpoint";
 			fanSpeedSetpointRecord.Destination		=  "MsgServerRecorder";
@@ -241,10 +241,10 @@ namespace CyveDex.Logic.Message.Demonstration
 			// Text Log page
 			deleteLogFiles(false);
 			CyveDex.Channels.Channel textLogMsgServerChannel	= new CyveDex.Channels.Channel();
-			configuration.Children.Add("TextLogMsgServer", (CyveDex.Object) textLogMsgServerChannel);
+			configuration.Children.Add("TextLogMsgServer", textLogMsgServerChannel);
 			
 			Variable textLogTempVariable	= new Variable();
-			configuration.Children.Add("TextLogTemperature", (CyveDex.Object) textLogTempVariable);
+			configuration.Children.Add("TextLogTemperature", textLogTempVariable);
 			sliderTempTextLog.Needle.DestinationChannel		= textLogTempVariable;
 			
 			// Create thresholds
@@ -257,25 +257,25 @@ namespace CyveDex.Logic.Message.Demonstration
 			TextLog messageTextLog			= new TextLog();
 			// The format string is passed to TextLog unchanged, as a DateTime format.
 			messageTextLog.Format			= "dd/MM/yyyy HH:mm:ss";
-			configuration.Children.Add("MessageTextLog", (CyveDex.Object) messageTextLog);
+			configuration.Children.Add("MessageTextLog", messageTextLog);
 			messageTextLog.FilePath				= Application.StartupPath + FILE_MESSAGE_TEXT;
 			messageTextLog.Source				= "TextLogMsgServer";
 
 			// Raw text log
 			Recorder tempRecorder			= new Recorder();
-			configuration.Children.Add("RawTextLogRecorder", (CyveDex.Object) tempRecorder);
+			configuration.Children.Add("RawTextLogRecorder", tempRecorder);
 			// This recorder has a Source but no Destination, so it is used only as the source of
 			// the raw text log below.
 			tempRecorder.Source				= "TextLogTemperature";
 			TextLog rawTextLog			= new TextLog();
-			configuration.Children.Add("RawTextLog", (CyveDex.Object) rawTextLog);
+			configuration.Children.Add("RawTextLog", rawTextLog);
 			rawTextLog.Format			= "dd/MM/yyyy HH:mm:ss";
 			rawTextLog.FilePath				= Application.StartupPath + FILE_RAW_TEXT;
 			rawTextLog.Source				= "RawTextLogRecorder";
 
 			// Voice Page Data - Standard Dial data and event handlers
 			CyveDex.Channels.Channel voiceMsgServerChannel		= new CyveDex.Channels.Channel();
-			configuration.Children.Add("VoiceMsgServer", (CyveDex.Object) voiceMsgServerChannel);
+			configuration.Children.Add("VoiceMsgServer", voiceMsgServerChannel);
 			// Both voices and the display share one channel. Each voice's Range (set in
 			// InitializeComponent) decides which priorities it speaks.
 			voiceMike.SourceChannel			= voiceMsgServerChannel;
@@ -283,7 +283,7 @@ namespace CyveDex.Logic.Message.Demonstration
 			msgDisplayVoice.SourceChannel	= voiceMsgServerChannel;
 
 			Variable fanSpeedVariableVoice	= new Variable();
-			configuration.Children.Add("FanSpeedVoice", (CyveDex.Object) fanSpeedVariableVoice);
+			configuration.Children.Add("FanSpeedVoice", fanSpeedVariableVoice);
 			sliderFanSpeedVoice.Needle.DestinationChannel   = fanSpeedVariableVoice;
 
 			// Create voice fan speed thresholds
@@ -294,14 +294,14 @@ namespace CyveDex.Logic.Message.Demonstration
 
 			// Sound Page Data - Standard Dial data and event handlers
 			CyveDex.Channels.Channel soundMsgServerChannel				= new CyveDex.Channels.Channel();
-			configuration.Children.Add("SoundMsgServer", (CyveDex.Object) soundMsgServerChannel);
+			configuration.Children.Add("SoundMsgServer", soundMsgServerChannel);
 			msgDisplaySound.SourceChannel									= soundMsgServerChannel;
 			soundBell.SourceChannel											= soundMsgServerChannel;
 			soundSiren.SourceChannel										= soundMsgServerChannel;
 
 			// Temperature for sound page
 			Variable tempVariableSound			= new Variable();
-			configuration.Children.Add("TemperatureSound", (CyveDex.Object) tempVariableSound);
+			configuration.Children.Add("TemperatureSound", tempVariableSound);
 			// The slider named for fan speed drives the temperature variable on this page. Its
 			// manual handler also links it to AutoTemp.
 			sliderFanSpeedSound.Needle.DestinationChannel  = tempVariableSound;
@@ -1617,12 +1617,12 @@ namespace CyveDex.Logic.Message.Demonstration
 			splashForm.Show();
 			// Try to make it look good
 			splashForm.Size	= splashForm.Controls[0].Size;
-			Screen s		= Screen.FromControl(splashForm);
+			Screen screen	= Screen.FromControl(splashForm);
 
 			// This centres the splash in the working area of its screen. For an 800-wide area and
 			// a 300-wide splash, Left is 250.
-			splashForm.Left = s.WorkingArea.Width/2 - splashForm.Width/2;
-			splashForm.Top	= s.WorkingArea.Height/2 - splashForm.Height/2;
+			splashForm.Left = screen.WorkingArea.Width/2 - splashForm.Width/2;
+			splashForm.Top	= screen.WorkingArea.Height/2 - splashForm.Height/2;
 
 			Application.Run(context);
 		}
@@ -1671,18 +1671,18 @@ namespace CyveDex.Logic.Message.Demonstration
 			// text goes to ReturnText rather than Text, which is how the low limits are built.
 			// Priority is passed straight through and is matched against the Range of the voices
 			// and sounds.
-			Threshold tempThreshold		= new Threshold();
-			configuration.Children.Add(name, (CyveDex.Object) tempThreshold);
-			tempThreshold.Source		= sourceChannel;
-			tempThreshold.SourceText	= sourceText;
+			Threshold threshold		= new Threshold();
+			configuration.Children.Add(name, threshold);
+			threshold.Source		= sourceChannel;
+			threshold.SourceText	= sourceText;
 			if(negative)
-				tempThreshold.ReturnText	= messageText;
+				threshold.ReturnText	= messageText;
 			else
-				tempThreshold.Text			= messageText;
-			tempThreshold.Level			= new CyveDex.Values.Double(level);
-			tempThreshold.Destination	= destinationChannel;
-			tempThreshold.Priority		= priority;
-			return tempThreshold;
+				threshold.Text			= messageText;
+			threshold.Level			= new CyveDex.Values.Double(level);
+			threshold.Destination	= destinationChannel;
+			threshold.Priority		= priority;
+			return threshold;
 		}
 		
 		// Message Display - Clean up
@@ -1769,10 +1769,7 @@ namespace CyveDex.Logic.Message.Demonstration
 			if (label == "Information <<")
 			{
 				// Verify properties button has been clicked (or info has been clicked from properties button)
-				if (button != null && button.Text.StartsWith("Properties")
-					&& label == "Information <<"
-					&& button.Text == "Properties <<"
-					&& button == cmdShowProperties)
+				if (button == cmdShowProperties && button.Text == "Properties <<")
 				{
 					cmdShowMsgDisplayInfo.Text	= "Information >>";
 				}
@@ -1827,9 +1824,9 @@ namespace CyveDex.Logic.Message.Demonstration
 		/// Checked removes the automatic source so the user can drag the needle. Unchecked looks up
 		/// the named sine wave and binds it again, and the style shows which mode is active.
 		/// </summary>
-		private void setManualInput(bool setManualInput, SliderNeedle needle, string autoChannelName)
+		private void setManualInput(bool manualInput, SliderNeedle needle, string autoChannelName)
 		{
-			if(setManualInput)
+			if(manualInput)
 			{
 				needle.SourceChannel	= null;
 				needle.Style			= SliderNeedleStyles.Pointer;
@@ -1882,13 +1879,12 @@ namespace CyveDex.Logic.Message.Demonstration
 
 		private void chkGridlines_CheckedChanged(object sender, EventArgs e)
 		{
-			bool gridlineVal			= true;
-			msgDisplay.Gridlines		= (chkGridlines.Checked == gridlineVal);
+			msgDisplay.Gridlines		= chkGridlines.Checked;
 		}
 
 		private void chkHeadings_CheckedChanged(object sender, EventArgs e)
 		{
-			msgDisplay.Headings			= (chkHeadings.Checked == true);
+			msgDisplay.Headings			= chkHeadings.Checked;
 		}
 
 		// Message Display - Show properties button clicked
@@ -1972,19 +1968,19 @@ namespace CyveDex.Logic.Message.Demonstration
 			cmdRefreshRawTxtFile_Click(null, null);
 			cmdRefreshRawTxtFile_Click(null, null);
 
-			CyveDex.Channels.Channel tempLog				= null;
+			CyveDex.Channels.Channel logger				= null;
 			try
 			{
 				if(configuration != null)
-					tempLog	= (CyveDex.Channels.Channel)  configuration.Children.GetObject(configName);
+					logger	= (CyveDex.Channels.Channel)  configuration.Children.GetObject(configName);
 				// The logger is disconnected before the delete so it does not hold the file open.
 				// It is connected again only when asked, otherwise logging stays stopped.
-				if(tempLog != null)
-					tempLog.Disconnect();
+				if(logger != null)
+					logger.Disconnect();
 				File.Delete(fileName);
 				if(reconnectLoggerToFile)
-					if(tempLog != null)
-						tempLog.Connect();
+					if(logger != null)
+						logger.Connect();
 			} 
 			catch (Exception e)
 			{
@@ -2050,10 +2046,9 @@ namespace CyveDex.Logic.Message.Demonstration
 
 		private void setBooleanChannel(bool val, string channelName)
 		{
-			BooleanVariable tempVar;
 			// The name must refer to a BooleanVariable or the cast throws.
-			tempVar					= (BooleanVariable) configuration.Children.GetObject(channelName);
-			tempVar.Value			= new CyveDex.Values.Boolean(val);
+			BooleanVariable variable	= (BooleanVariable) configuration.Children.GetObject(channelName);
+			variable.Value			= new CyveDex.Values.Boolean(val);
 		}
 
 		private void cmdFanOn_CheckedChanged(object sender, EventArgs e)
@@ -2077,18 +2072,18 @@ namespace CyveDex.Logic.Message.Demonstration
 		/// </summary>
 		private void timerRecorder(object sender, EventArgs e)
 		{
-			System.Windows.Forms.Timer tempTimer	= (System.Windows.Forms.Timer) sender;
-			if(tempTimer == timerRecorderFan)
+			System.Windows.Forms.Timer timer	= (System.Windows.Forms.Timer) sender;
+			if(timer == timerRecorderFan)
 				cmdFanOn.Checked	= !cmdFanOn.Checked;
-			else if(tempTimer == timerRecorderEngine)
+			else if(timer == timerRecorderEngine)
 				cmdEngineOn.Checked = !cmdEngineOn.Checked;
-			else if(tempTimer == timerRecorderWater)
+			else if(timer == timerRecorderWater)
 				cmdWaterOn.Checked  = !cmdWaterOn.Checked;
 			else
-				sliderRecorder.Needle.Value = new CyveDex.Values.Double((float) random.Next(100));
+				sliderRecorder.Needle.Value = new CyveDex.Values.Double(random.Next(100));
 			// After each tick the interval is set to 1500 to 3999 ms, so the designer intervals
 			// only set the first tick.
-			tempTimer.Interval		= random.Next(1500, 4000);
+			timer.Interval		= random.Next(1500, 4000);
 		}
 
 		private void chkRecorderManual_CheckedChanged(object sender, EventArgs e)
