@@ -349,8 +349,7 @@ namespace CyveDex.Logic.Message.Demonstration
 			soundBell.SoundFile						= Application.StartupPath + @"\bell.wav";
 
 			// Connect comes after every child is added and every Source and Destination name is
-			// set. The names are strings, so they presumably resolve against the configuration's
-			// children.
+			// set, because each part finds its channels by name among the configuration's children.
 			configuration.Connect();
 		}
 
